@@ -46,7 +46,7 @@ public static class Levels
         for (int i = 0; i < Tags.Length; i++)
         {
             var target = new GameObject(Tags[i]) { tag = Tags[i] };
-            target.transform.position = new Vector3(20f * i, 0f, 0f);
+            target.transform.position = new Vector3(0f, 0f, 20f * i);
             ((Collider)target.AddComponent(typeof(Collider))).radius = 1f;
             if (Tags[i] == "PatrolEnemy" || Tags[i] == "SniperEnemy") target.AddComponent(typeof(Animation));
         }

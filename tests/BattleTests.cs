@@ -4,8 +4,10 @@ using Xunit;
 
 public class BattleTests : Scene
 {
+    /// <summary>Sound is on, as the menu leaves it.</summary>
     public BattleTests() : base(1)
     {
+        PlayerPrefs.SetString("Sound Status", "True");
     }
 
     static GameObject Find(string name) => Levels.Find(name);
@@ -34,6 +36,7 @@ public class BattleTests : Scene
     public void AnImpactStopsTheShellAndLeavesItsEffects(string tag, string explosion, string fire, bool hides)
     {
         Hit(tag);
+        Assert.Contains("[sound] explosionSound at", Printed);
         Assert.NotNull(Find(explosion + "(Clone)"));
         Assert.Equal(fire == null ? 1 : 2, Clones());
         if (fire != null) Assert.NotNull(Find(fire + "(Clone)"));
@@ -79,6 +82,7 @@ public class BattleTests : Scene
     {
         var enemy = Find(tag);
         Hit(tag);
+        Assert.Contains("[sound] explosionSound at", Printed);
         Assert.Equal(10, GameManager.score);
         Assert.Equal(1, PlayerPrefs.GetInt("kill_counts"));
         Assert.NotNull(Find("Blood(Clone)"));
@@ -106,6 +110,7 @@ public class BattleTests : Scene
     {
         var target = Find(tag);
         Hit(tag);
+        Assert.Contains("[sound] explosionSound at", Printed);
         Assert.Equal(10, GameManager.score);
         Assert.Equal(kills, PlayerPrefs.GetInt("kill_counts"));
         Assert.False(target);
@@ -133,7 +138,6 @@ public class BattleTests : Scene
     [Fact]
     public void WithSoundOnAnImpactPlaysTheExplosionTwiceAndItsObjectGoesWithTheClip()
     {
-        PlayerPrefs.SetString("Sound Status", "True");
         var shell = Hit("Metal");
         Assert.Contains($"[sound] explosionSound at {shell.transform.position} volume 1 min distance 50", Printed);
         Assert.Contains("[sound] explosionSound one-shot on Cannon Shell at scale 2", Printed);
