@@ -135,10 +135,10 @@ public static class Program
                 case "screen":
                     Player.Drawings.ForEach(drawn => System.Console.WriteLine("[screen] " + drawn));
                     break;
-                case "fire" when Application.loadedLevel == 1 && Find(words[1]) is GameObject target:
+                case "fire" when Application.loadedLevel == 1 && Levels.Find(words[1]) is GameObject target:
                     Levels.Fire(target);
                     break;
-                case "move" when Find(words[1]) is GameObject thing:
+                case "move" when Levels.Find(words[1]) is GameObject thing:
                     thing.transform.position = new Vector3(Number(2), Number(3), Number(4));
                     break;
                 default:
@@ -151,6 +151,4 @@ public static class Program
             System.Console.WriteLine("[host] cannot read: " + line);
         }
     }
-
-    static GameObject Find(string name) => Levels.Find(name);
 }
