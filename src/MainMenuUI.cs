@@ -391,8 +391,8 @@ public class MainMenuUI : UnityEngine.MonoBehaviour {
                 }
             }
             // SplashAnim is never cleared here, so isMainMenu is forced back to true on every
-            // pass. Hiding the menu while settings are open therefore depends on Set_Bool, not on
-            // isMainMenu.
+            // pass while help is not shown. Hiding the menu while settings are open therefore
+            // depends on Set_Bool, not on isMainMenu.
             if (SplashAnim) {
                 Splash = false;
                 // Drawn after the menu buttons, so these layers sit on top of them while the
@@ -400,7 +400,7 @@ public class MainMenuUI : UnityEngine.MonoBehaviour {
                 UnityEngine.GUI.DrawTexture(new UnityEngine.Rect(((float)0), a, ((float)UnityEngine.Screen.width), ((float)UnityEngine.Screen.height)), SplashBg);
                 UnityEngine.GUI.DrawTexture(new UnityEngine.Rect(((float)0), ((float)0), ((float)UnityEngine.Screen.width), ((float)UnityEngine.Screen.height)), TapToStartBg);
                 UnityEngine.GUI.Box(new UnityEngine.Rect(UnityEngine.Screen.width*0.38f, UnityEngine.Screen.height*0.06f, UnityEngine.Screen.width*0.26f, UnityEngine.Screen.height*0.06f), "", mySkin.customStyles[12]);
-                this.isMainMenu = true;
+                this.isMainMenu = !isMainMenuHelp;
             }
             if (isMainMenuHelp) {
                 UnityEngine.MonoBehaviour.print("Help ---");

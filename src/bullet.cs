@@ -282,6 +282,7 @@ public class bullet : MonoBehaviour
         if (collision.gameObject.tag == "car")
         {
             GameManager.score += 10;
+            PlayerPrefs.SetInt("kill_counts", PlayerPrefs.GetInt("kill_counts") + 1);
             gameObject = (GameObject)UnityEngine.Object.Instantiate(prefebTankExplosion, ((Component)this).transform.position, ((Component)this).transform.rotation);
             UnityEngine.Object.Destroy(gameObject, 3f);
             if (PlayerPrefs.GetString("Sound Status") == "True") { PlayAudioClip(explosionSound, ((Component)this).transform.position, 1f); }
@@ -308,6 +309,7 @@ public class bullet : MonoBehaviour
         if (collision.gameObject.tag == "truck")
         {
             GameManager.score += 10;
+            PlayerPrefs.SetInt("kill_counts", PlayerPrefs.GetInt("kill_counts") + 1);
             print("Killss ==  " + PlayerPrefs.GetInt("kill_counts"));
             gameObject = (GameObject)UnityEngine.Object.Instantiate(prefebTankExplosion, ((Component)this).transform.position, ((Component)this).transform.rotation);
             UnityEngine.Object.Destroy(gameObject, 3f);

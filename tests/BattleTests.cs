@@ -95,24 +95,24 @@ public class BattleTests : Scene
     }
 
     [Theory]
-    [InlineData("Heli_Enemy", 1, null, 0f, 0f, 0f, 0f, 0f, 0f)]
-    [InlineData("Heli2_Enemy", 1, null, 0f, 0f, 0f, 0f, 0f, 0f)]
-    [InlineData("f16first", 1, "F16 Wreck", 312.5047f, 0.01528692f, 203.1525f, 0f, 0f, 0f)]
-    [InlineData("f16second", 1, "F16 Wreck", 312.5047f, 0.01528692f, 237.8757f, 0f, 0f, 0f)]
-    [InlineData("f16third", 1, "F16 Wreck", 287.5741f, 0.01528692f, 196.9282f, 0f, 270f, 0f)]
-    [InlineData("f16fourth", 1, "F16 Wreck", 282.5813f, 0.06225395f, 283.2362f, 0f, 270f, 0f)]
-    [InlineData("car", 0, "Car Wreck", 202.6405f, -0.0002059937f, 90.43872f, 0f, 176.7781f, 0f)]
-    [InlineData("car1", 1, "Car Wreck", 196.7593f, -0.0002059937f, 90.1077f, 0f, 176.7781f, 0f)]
-    [InlineData("truck", 0, "Truck Wreck", 158.9743f, 0.0005970001f, 96.88812f, 0f, 0f, 0f)]
-    [InlineData("truck1", 1, "Truck Wreck", 100.0407f, 0.0005970001f, 209.9166f, 0f, 90.55595f, 0f)]
-    [InlineData("factory_explode", 1, "Factory Wreck", 142.8028f, -1.51044f, 281.1939f, 270f, 180f, 0f)]
-    public void AVehicleKillScoresRemovesItAtOnceAndLeavesItsWreck(string tag, int kills, string wreck, float x, float y, float z, float rx, float ry, float rz)
+    [InlineData("Heli_Enemy", null, 0f, 0f, 0f, 0f, 0f, 0f)]
+    [InlineData("Heli2_Enemy", null, 0f, 0f, 0f, 0f, 0f, 0f)]
+    [InlineData("f16first", "F16 Wreck", 312.5047f, 0.01528692f, 203.1525f, 0f, 0f, 0f)]
+    [InlineData("f16second", "F16 Wreck", 312.5047f, 0.01528692f, 237.8757f, 0f, 0f, 0f)]
+    [InlineData("f16third", "F16 Wreck", 287.5741f, 0.01528692f, 196.9282f, 0f, 270f, 0f)]
+    [InlineData("f16fourth", "F16 Wreck", 282.5813f, 0.06225395f, 283.2362f, 0f, 270f, 0f)]
+    [InlineData("car", "Car Wreck", 202.6405f, -0.0002059937f, 90.43872f, 0f, 176.7781f, 0f)]
+    [InlineData("car1", "Car Wreck", 196.7593f, -0.0002059937f, 90.1077f, 0f, 176.7781f, 0f)]
+    [InlineData("truck", "Truck Wreck", 158.9743f, 0.0005970001f, 96.88812f, 0f, 0f, 0f)]
+    [InlineData("truck1", "Truck Wreck", 100.0407f, 0.0005970001f, 209.9166f, 0f, 90.55595f, 0f)]
+    [InlineData("factory_explode", "Factory Wreck", 142.8028f, -1.51044f, 281.1939f, 270f, 180f, 0f)]
+    public void AVehicleKillScoresRemovesItAtOnceAndLeavesItsWreck(string tag, string wreck, float x, float y, float z, float rx, float ry, float rz)
     {
         var target = Find(tag);
         Hit(tag);
         Assert.Contains("[sound] explosionSound at", Printed);
         Assert.Equal(10, GameManager.score);
-        Assert.Equal(kills, PlayerPrefs.GetInt("kill_counts"));
+        Assert.Equal(1, PlayerPrefs.GetInt("kill_counts"));
         Assert.False(target);
         Assert.NotNull(Find("Tank Explosion(Clone)"));
         Assert.Equal(wreck == null ? 1 : 2, Clones());

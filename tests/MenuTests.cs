@@ -128,13 +128,15 @@ public class MenuTests : Scene
     }
 
     [Fact]
-    public void HelpFillsTheScreenUntilTheNextTap()
+    public void HelpFillsTheScreenAndHidesTheMenuUntilTheNextKey()
     {
         ToMenu();
         Press("4");
         Assert.Equal(new Rect(0f, 0f, 1280f, 720f), Drawn("DrawTexture", "helpText").Rect);
-        Run("tap", "wait 0.02");
+        Assert.DoesNotContain(Player.Drawings, d => d.Call == "Button");
+        Run("key Escape", "wait 0.02");
         Assert.Null(Drawn("DrawTexture", "helpText"));
+        Assert.Null(Drawn("Box", "13"));
         Assert.True(MenuShown());
     }
 

@@ -54,7 +54,7 @@ namespace UnityEngine
         {
             Input.key = key;
             Input.mouseDown = press.HasValue;
-            GUI.pressedAt = press ?? GUI.pressedAt;
+            GUI.pressedAt = press;
             GUI.releasedAt = release;
             GUI.clickTaken = false;
             Drawings.Clear();
@@ -81,7 +81,7 @@ namespace UnityEngine
             doomed.RemoveAll(d => Due(d.due));
             gone.ForEach(d => d.target.Remove());
             if (pendingLevel is int level) LoadLevel(level);
-            if (release.HasValue) GUI.pressedAt = null;
+            if (release.HasValue) GUI.pressedOn = null;
             now += Time.deltaTime;
             frames++;
         }

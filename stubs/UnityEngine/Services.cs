@@ -90,6 +90,7 @@ namespace UnityEngine
     public static class GUI
     {
         internal static Vector3? pressedAt, releasedAt;
+        internal static string pressedOn;
         internal static bool clickTaken;
 
         public static GUISkin skin;
@@ -99,14 +100,15 @@ namespace UnityEngine
         public static void Box(Rect position, string text, GUIStyle style) => Player.Draw("Box", position, style.name);
 
         /// <summary>
-        /// True in the frame where the mouse is released inside the rect after it was pressed inside
-        /// it; only the first such button in drawing order takes that click.
+        /// True in the frame where the mouse is released inside the rect after it was pressed on this
+        /// button, drawn in the frame of the press; the first button in drawing order takes a press.
         /// </summary>
         public static bool Button(Rect position, string text, GUIStyle style)
         {
             Player.Draw("Button", position, style.name);
-            if (clickTaken || pressedAt is not Vector3 down || releasedAt is not Vector3 up) return false;
-            return clickTaken = position.Contains(down) && position.Contains(up);
+            if (pressedAt is Vector3 down && position.Contains(down)) pressedOn ??= style.name;
+            if (clickTaken || pressedOn != style.name || releasedAt is not Vector3 up) return false;
+            return clickTaken = position.Contains(up);
         }
     }
 
