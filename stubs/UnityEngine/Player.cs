@@ -56,7 +56,6 @@ namespace UnityEngine
             Input.mouseDown = press.HasValue;
             GUI.pressedAt = press;
             GUI.releasedAt = release;
-            GUI.clickTaken = false;
             Drawings.Clear();
             var born = fresh.Where(b => b.gameObject.active).ToList();
             foreach (var b in born.Where(b => !b.awoken))

@@ -91,7 +91,6 @@ namespace UnityEngine
     {
         internal static Vector3? pressedAt, releasedAt;
         internal static string pressedOn;
-        internal static bool clickTaken;
 
         public static GUISkin skin;
 
@@ -107,8 +106,7 @@ namespace UnityEngine
         {
             Player.Draw("Button", position, style.name);
             if (pressedAt is Vector3 down && position.Contains(down)) pressedOn ??= style.name;
-            if (clickTaken || pressedOn != style.name || releasedAt is not Vector3 up) return false;
-            return clickTaken = position.Contains(up);
+            return pressedOn == style.name && releasedAt is Vector3 up && position.Contains(up);
         }
     }
 
