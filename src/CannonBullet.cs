@@ -16,7 +16,7 @@ public class CannonBullet : UnityEngine.MonoBehaviour {
     /// accelerating. It needs a Rigidbody on this object.
     /// </summary>
     public virtual void Update() {
-        this.rigidbody.AddForce(this.transform.TransformDirection(new UnityEngine.Vector3(((float)0), ((float)0), bulletspeed)));
+        this.rigidbody.AddForce(this.transform.TransformDirection(new UnityEngine.Vector3(0, 0, bulletspeed)));
     }
     
     public virtual void Main() {

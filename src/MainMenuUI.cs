@@ -213,7 +213,7 @@ public class MainMenuUI : UnityEngine.MonoBehaviour {
         this.SH = UnityEngine.Screen.height;
         // A square with sides of 0.256 of the screen height, placed in the bottom-left corner. At
         // a height of 720 it is 184.32 pixels wide, with its top at y = 535.68.
-        this.rectTryMe = new UnityEngine.Rect(((float)0), UnityEngine.Screen.height - UnityEngine.Screen.height*0.256f, UnityEngine.Screen.height*0.256f, UnityEngine.Screen.height*0.256f);
+        this.rectTryMe = new UnityEngine.Rect(0, UnityEngine.Screen.height - UnityEngine.Screen.height*0.256f, UnityEngine.Screen.height*0.256f, UnityEngine.Screen.height*0.256f);
         this.istexTryMe = true;
         this.Splash = true;
     }
@@ -231,7 +231,7 @@ public class MainMenuUI : UnityEngine.MonoBehaviour {
     }
     
     public virtual void Start() {
-        if (((bool)GoogleAnalyticsV3.instance)) {
+        if (GoogleAnalyticsV3.instance) {
             GoogleAnalyticsV3.instance.StartSession();
             GoogleAnalyticsV3.instance.LogScreen("Main Menu");
         }
@@ -256,27 +256,27 @@ public class MainMenuUI : UnityEngine.MonoBehaviour {
         LoadMyResources();
         // Screen.width/2 is integer division, so odd sizes truncate. At 1280x720 the dialog is
         // 640x360 at (320,360), and the button is 256x128 at (489,424).
-        this.mainDialogWidth = (int)(UnityEngine.Screen.width/2);
-        this.mainDialogheight = (int)(UnityEngine.Screen.height/2);
-        this.mainDialogX = (int)((UnityEngine.Screen.width/2) - (mainDialogWidth/2));
-        this.mainDialogY = ((int)(UnityEngine.Screen.height) - mainDialogheight);
+        this.mainDialogWidth = UnityEngine.Screen.width/2;
+        this.mainDialogheight = UnityEngine.Screen.height/2;
+        this.mainDialogX = (UnityEngine.Screen.width/2) - (mainDialogWidth/2);
+        this.mainDialogY = UnityEngine.Screen.height - mainDialogheight;
         this.mainButtonWidth = (int)(mainDialogWidth/2.5f);
-        this.mainButtonHeight = (int)(mainButtonWidth/2);
+        this.mainButtonHeight = mainButtonWidth/2;
         this.mainButtonX = (int)((mainDialogX + mainDialogWidth/2) - mainButtonWidth/1.7f);
-        this.mainButtonY = (int)(mainDialogY + mainButtonHeight/2);
+        this.mainButtonY = mainDialogY + mainButtonHeight/2;
         // At 1280x720 the help image is 984x553 at (61,52), and the start button is 246x79.
         this.helpImageWidth = (int)(UnityEngine.Screen.width/1.3f);
         this.helpImageHeight = (int)(UnityEngine.Screen.height/1.3f);
         this.helpImageX = (int)((UnityEngine.Screen.width/2) - (helpImageWidth/1.7f));
         this.helpImageY = (int)((UnityEngine.Screen.height/2) - (helpImageHeight/1.8f));
-        this.startButtonWidth = (int)(helpImageWidth/4);
-        this.startButtonHeight = (int)(helpImageHeight/7);
-        this.startButtonX = (int)((helpImageX + helpImageWidth/2) - startButtonWidth/2);
+        this.startButtonWidth = helpImageWidth/4;
+        this.startButtonHeight = helpImageHeight/7;
+        this.startButtonX = (helpImageX + helpImageWidth/2) - startButtonWidth/2;
         this.startButtonY = (int)((helpImageY + helpImageHeight) - (startButtonHeight*1.2f));
         this.arrowButtonWidth = (int)(startButtonWidth/1.6f);
         this.arrowButtonHeight = (int)(helpImageHeight/1.5f);
         this.arrowButtonX = 0;
-        this.arrowButtonY = (int)((helpImageY + helpImageHeight/2) - arrowButtonHeight/2);
+        this.arrowButtonY = (helpImageY + helpImageHeight/2) - arrowButtonHeight/2;
     }
     
     public virtual void Update() {
@@ -312,8 +312,8 @@ public class MainMenuUI : UnityEngine.MonoBehaviour {
         UnityEngine.GUI.skin = mySkin;
         if (!isQuit) {
             if (Splash) {
-                UnityEngine.GUI.DrawTexture(new UnityEngine.Rect(((float)0), ((float)0), ((float)UnityEngine.Screen.width), ((float)UnityEngine.Screen.height)), SplashBg);
-                UnityEngine.GUI.DrawTexture(new UnityEngine.Rect(((float)0), ((float)0), ((float)UnityEngine.Screen.width), ((float)UnityEngine.Screen.height)), TapToStartBg);
+                UnityEngine.GUI.DrawTexture(new UnityEngine.Rect(0, 0, UnityEngine.Screen.width, UnityEngine.Screen.height), SplashBg);
+                UnityEngine.GUI.DrawTexture(new UnityEngine.Rect(0, 0, UnityEngine.Screen.width, UnityEngine.Screen.height), TapToStartBg);
                 UnityEngine.GUI.Box(new UnityEngine.Rect(UnityEngine.Screen.width*0.38f, UnityEngine.Screen.height*0.06f, UnityEngine.Screen.width*0.26f, UnityEngine.Screen.height*0.06f), "", mySkin.customStyles[11]);
                 // The first touch or key leaves the splash. The buttons start sliding one second
                 // later, on scaled time.
@@ -322,7 +322,7 @@ public class MainMenuUI : UnityEngine.MonoBehaviour {
                     SplashAnim = true;
                     // This volume scale is passed through unchanged to PlayOneShot.
                     if ((UnityEngine.PlayerPrefs.GetString("Sound Status") == "True")) {
-                        this.audio.PlayOneShot(Shutter_sound, ((float)40));
+                        this.audio.PlayOneShot(Shutter_sound, 40);
                     }
                     Invoke("Button_Anim", 1);
                 }
@@ -334,7 +334,7 @@ public class MainMenuUI : UnityEngine.MonoBehaviour {
                     UnityEngine.Debug.Log("Here");
                     isQuit = true;
                     if ((UnityEngine.PlayerPrefs.GetString("Sound Status") == "True")) {
-                        this.audio.PlayOneShot(btn_click, ((float)20));
+                        this.audio.PlayOneShot(btn_click, 20);
                     }
                 }
                 if (UnityEngine.GUI.Button(new UnityEngine.Rect(Play_Anim, UnityEngine.Screen.height*0.32f, UnityEngine.Screen.width*0.26f, UnityEngine.Screen.height*0.095f), "", mySkin.customStyles[1])) {
@@ -343,50 +343,50 @@ public class MainMenuUI : UnityEngine.MonoBehaviour {
                     StartCoroutine(Load());
                     UnityEngine.Application.LoadLevel(1);
                     if ((UnityEngine.PlayerPrefs.GetString("Sound Status") == "True")) {
-                        this.audio.PlayOneShot(btn_click, ((float)20));
+                        this.audio.PlayOneShot(btn_click, 20);
                     }
                 }
                 // Leaderboard and achievements only set a PlayerPrefs flag and log an event here,
                 // and no click sound plays.
                 if (UnityEngine.GUI.Button(new UnityEngine.Rect(UnityEngine.Screen.width*0.03f, UnityEngine.Screen.height*0.87f, UnityEngine.Screen.width*0.08f, UnityEngine.Screen.height*0.1f), "", mySkin.customStyles[16])) {
-                    if (((bool)GoogleAnalyticsV3.instance)) {
-                        GoogleAnalyticsV3.instance.LogEvent("Cammando Battle Front Game", "Main Menu", "LeaderBoard Button", ((long)1));
+                    if (GoogleAnalyticsV3.instance) {
+                        GoogleAnalyticsV3.instance.LogEvent("Cammando Battle Front Game", "Main Menu", "LeaderBoard Button", 1);
                     }
                     UnityEngine.PlayerPrefs.SetInt("leaderboard_int", 1);
                 }
                 if (UnityEngine.GUI.Button(new UnityEngine.Rect(UnityEngine.Screen.width*0.89f, UnityEngine.Screen.height*0.87f, UnityEngine.Screen.width*0.08f, UnityEngine.Screen.height*0.1f), "", mySkin.customStyles[17])) {
-                    if (((bool)GoogleAnalyticsV3.instance)) {
-                        GoogleAnalyticsV3.instance.LogEvent("Cammando Battle Front Game", "Main Menu", "Achievement Button", ((long)1));
+                    if (GoogleAnalyticsV3.instance) {
+                        GoogleAnalyticsV3.instance.LogEvent("Cammando Battle Front Game", "Main Menu", "Achievement Button", 1);
                     }
                     UnityEngine.PlayerPrefs.SetInt("Achievement_int", 1);
                 }
                 if (UnityEngine.GUI.Button(new UnityEngine.Rect(Moreapps_Anim, UnityEngine.Screen.height*0.44f, UnityEngine.Screen.width*0.26f, UnityEngine.Screen.height*0.095f), "", mySkin.customStyles[3])) {
                     UnityEngine.Application.OpenURL("https://play.google.com/store/apps/developer?id=Example+Games+Studio");
                     if ((UnityEngine.PlayerPrefs.GetString("Sound Status") == "True")) {
-                        this.audio.PlayOneShot(btn_click, ((float)20));
+                        this.audio.PlayOneShot(btn_click, 20);
                     }
-                    if (((bool)GoogleAnalyticsV3.instance)) {
-                        GoogleAnalyticsV3.instance.LogEvent("Cammando Battle Front Game", "Main Menu", "MoreApps Button", ((long)1));
+                    if (GoogleAnalyticsV3.instance) {
+                        GoogleAnalyticsV3.instance.LogEvent("Cammando Battle Front Game", "Main Menu", "MoreApps Button", 1);
                     }
                 }
                 if (UnityEngine.GUI.Button(new UnityEngine.Rect(Play_Anim, UnityEngine.Screen.height*0.56f, UnityEngine.Screen.width*0.26f, UnityEngine.Screen.height*0.095f), "", mySkin.customStyles[2])) {
                     this.Set_Bool = true;
-                    if (((bool)GoogleAnalyticsV3.instance)) {
-                        GoogleAnalyticsV3.instance.LogEvent("Cammando Battle Front Game", "Main Menu", "Setting Button", ((long)1));
+                    if (GoogleAnalyticsV3.instance) {
+                        GoogleAnalyticsV3.instance.LogEvent("Cammando Battle Front Game", "Main Menu", "Setting Button", 1);
                     }
                     this.isMainMenu = false;
                     if ((UnityEngine.PlayerPrefs.GetString("Sound Status") == "True")) {
-                        this.audio.PlayOneShot(btn_click, ((float)20));
+                        this.audio.PlayOneShot(btn_click, 20);
                     }
                 }
                 if (UnityEngine.GUI.Button(new UnityEngine.Rect(Moreapps_Anim, UnityEngine.Screen.height*0.68f, UnityEngine.Screen.width*0.26f, UnityEngine.Screen.height*0.095f), "", mySkin.customStyles[4])) {
                     isMainMenuHelp = true;
-                    if (((bool)GoogleAnalyticsV3.instance)) {
-                        GoogleAnalyticsV3.instance.LogEvent("Cammando Battle Front Game", "Main Menu", "Help Button", ((long)1));
+                    if (GoogleAnalyticsV3.instance) {
+                        GoogleAnalyticsV3.instance.LogEvent("Cammando Battle Front Game", "Main Menu", "Help Button", 1);
                     }
                     this.isMainMenu = false;
                     if ((UnityEngine.PlayerPrefs.GetString("Sound Status") == "True")) {
-                        this.audio.PlayOneShot(btn_click, ((float)20));
+                        this.audio.PlayOneShot(btn_click, 20);
                     }
                 }
             }
@@ -397,19 +397,19 @@ public class MainMenuUI : UnityEngine.MonoBehaviour {
                 Splash = false;
                 // Drawn after the menu buttons, so these layers sit on top of them while the
                 // buttons stay clickable.
-                UnityEngine.GUI.DrawTexture(new UnityEngine.Rect(((float)0), a, ((float)UnityEngine.Screen.width), ((float)UnityEngine.Screen.height)), SplashBg);
-                UnityEngine.GUI.DrawTexture(new UnityEngine.Rect(((float)0), ((float)0), ((float)UnityEngine.Screen.width), ((float)UnityEngine.Screen.height)), TapToStartBg);
+                UnityEngine.GUI.DrawTexture(new UnityEngine.Rect(0, a, UnityEngine.Screen.width, UnityEngine.Screen.height), SplashBg);
+                UnityEngine.GUI.DrawTexture(new UnityEngine.Rect(0, 0, UnityEngine.Screen.width, UnityEngine.Screen.height), TapToStartBg);
                 UnityEngine.GUI.Box(new UnityEngine.Rect(UnityEngine.Screen.width*0.38f, UnityEngine.Screen.height*0.06f, UnityEngine.Screen.width*0.26f, UnityEngine.Screen.height*0.06f), "", mySkin.customStyles[12]);
                 this.isMainMenu = !isMainMenuHelp;
             }
             if (isMainMenuHelp) {
                 UnityEngine.MonoBehaviour.print("Help ---");
-                UnityEngine.GUI.DrawTexture(new UnityEngine.Rect(((float)0), ((float)0), ((float)UnityEngine.Screen.width), ((float)UnityEngine.Screen.height)), helpText);
+                UnityEngine.GUI.DrawTexture(new UnityEngine.Rect(0, 0, UnityEngine.Screen.width, UnityEngine.Screen.height), helpText);
                 if (UnityEngine.Input.anyKeyDown) {
                     isMainMenuHelp = false;
                     this.isMainMenu = true;
                     if ((UnityEngine.PlayerPrefs.GetString("Sound Status") == "True")) {
-                        this.audio.PlayOneShot(btn_click, ((float)20));
+                        this.audio.PlayOneShot(btn_click, 20);
                     }
                 }
             }
@@ -425,7 +425,7 @@ public class MainMenuUI : UnityEngine.MonoBehaviour {
                         UnityEngine.PlayerPrefs.SetString("Music On", "False");
                         musicOff.SetActive(true);
                         if ((UnityEngine.PlayerPrefs.GetString("Sound Status") == "True")) {
-                            this.audio.PlayOneShot(btn_click, ((float)20));
+                            this.audio.PlayOneShot(btn_click, 20);
                         }
                     }
                 }else {
@@ -433,7 +433,7 @@ public class MainMenuUI : UnityEngine.MonoBehaviour {
                         UnityEngine.PlayerPrefs.SetString("Music On", "True");
                         musicOff.SetActive(false);
                         if ((UnityEngine.PlayerPrefs.GetString("Sound Status") == "True")) {
-                            this.audio.PlayOneShot(btn_click, ((float)20));
+                            this.audio.PlayOneShot(btn_click, 20);
                         }
                     }
                 }
@@ -444,14 +444,14 @@ public class MainMenuUI : UnityEngine.MonoBehaviour {
                         // sound is being switched back on.
                         UnityEngine.PlayerPrefs.SetString("Sound Status", "False");
                         if ((UnityEngine.PlayerPrefs.GetString("Sound Status") == "True")) {
-                            this.audio.PlayOneShot(btn_click, ((float)20));
+                            this.audio.PlayOneShot(btn_click, 20);
                         }
                     }
                 }else {
                     if (UnityEngine.GUI.Button(new UnityEngine.Rect(UnityEngine.Screen.width*0.37f, UnityEngine.Screen.height*0.36f, UnityEngine.Screen.width*0.24f, UnityEngine.Screen.height*0.09f), "", mySkin.customStyles[9])) {
                         UnityEngine.PlayerPrefs.SetString("Sound Status", "True");
                         if ((UnityEngine.PlayerPrefs.GetString("Sound Status") == "True")) {
-                            this.audio.PlayOneShot(btn_click, ((float)20));
+                            this.audio.PlayOneShot(btn_click, 20);
                         }
                     }
                 }
@@ -460,7 +460,7 @@ public class MainMenuUI : UnityEngine.MonoBehaviour {
                     this.isMainMenu = true;
                     isQuit = false;
                     if ((UnityEngine.PlayerPrefs.GetString("Sound Status") == "True")) {
-                        this.audio.PlayOneShot(btn_click, ((float)20));
+                        this.audio.PlayOneShot(btn_click, 20);
                     }
                 }
             }
@@ -469,19 +469,19 @@ public class MainMenuUI : UnityEngine.MonoBehaviour {
             // all skipped.
             UnityEngine.GUI.Box(new UnityEngine.Rect(UnityEngine.Screen.width*0.32f, UnityEngine.Screen.height*0.14f, UnityEngine.Screen.width*0.38f, UnityEngine.Screen.height*0.76f), "", mySkin.customStyles[13]);
             if (UnityEngine.GUI.Button(new UnityEngine.Rect(UnityEngine.Screen.width*0.39f, UnityEngine.Screen.height*0.36f, UnityEngine.Screen.width*0.22f, UnityEngine.Screen.height*0.08f), "", mySkin.customStyles[14])) {
-                if (((bool)GoogleAnalyticsV3.instance)) {
-                    GoogleAnalyticsV3.instance.LogEvent("Cammando Battle Front Game", "Main Menu", "Exit Button", ((long)1));
+                if (GoogleAnalyticsV3.instance) {
+                    GoogleAnalyticsV3.instance.LogEvent("Cammando Battle Front Game", "Main Menu", "Exit Button", 1);
                 }
                 UnityEngine.Application.Quit();
                 if ((UnityEngine.PlayerPrefs.GetString("Sound Status") == "True")) {
-                    this.audio.PlayOneShot(btn_click, ((float)20));
+                    this.audio.PlayOneShot(btn_click, 20);
                 }
             }
             // Returns to whichever screen the other flags still select.
             if (UnityEngine.GUI.Button(new UnityEngine.Rect(UnityEngine.Screen.width*0.39f, UnityEngine.Screen.height*0.5f, UnityEngine.Screen.width*0.22f, UnityEngine.Screen.height*0.08f), "", mySkin.customStyles[15])) {
                 isQuit = false;
                 if ((UnityEngine.PlayerPrefs.GetString("Sound Status") == "True")) {
-                    this.audio.PlayOneShot(btn_click, ((float)20));
+                    this.audio.PlayOneShot(btn_click, 20);
                 }
             }
         }
@@ -499,7 +499,7 @@ public class MainMenuUI : UnityEngine.MonoBehaviour {
         // indicator a frame before the coroutine ends.
         UnityEngine.Handheld.SetActivityIndicatorStyle(UnityEngine.AndroidActivityIndicatorStyle.Large);
         UnityEngine.Handheld.StartActivityIndicator();
-        yield return new UnityEngine.WaitForSeconds(((float)0));
+        yield return new UnityEngine.WaitForSeconds(0);
     }
     
     public virtual void Main() {

@@ -19,15 +19,15 @@ public class SoldierAcitve : UnityEngine.MonoBehaviour {
     /// Only the pre-landing AI is enabled here, so afterLanding should start disabled in the scene.
     /// </summary>
     public virtual void Start() {
-        ((UnityEngine.Behaviour)(beforeLanding)).enabled = true;
+        beforeLanding.enabled = true;
     }
     
     public virtual void Update() {
         // The 3D distance to the terrainGround transform's origin, not to the ground surface under
         // the soldier, decides the switch, and it is reapplied every frame while within range.
         if (!(UnityEngine.Vector3.Distance(this.gameObject.transform.position, terrainGround.position) > distanceFromGround)) {
-            ((UnityEngine.Behaviour)(afterLanding)).enabled = true;
-            ((UnityEngine.Behaviour)(beforeLanding)).enabled = false;
+            afterLanding.enabled = true;
+            beforeLanding.enabled = false;
         }
     }
     
