@@ -415,10 +415,9 @@ public class MainMenuUI : UnityEngine.MonoBehaviour {
             }
             if (Set_Bool) {
                 UnityEngine.GUI.Box(new UnityEngine.Rect(UnityEngine.Screen.width*0.32f, UnityEngine.Screen.height*0.17f, UnityEngine.Screen.width*0.38f, UnityEngine.Screen.height*0.76f), "", mySkin.customStyles[5]);
-                string cs_3 = UnityEngine.PlayerPrefs.GetString("Music On");
                 // Any value other than "True", including an absent key, shows the music-off button
                 // (style 6), but musicOff is not activated until it is tapped.
-                if ((cs_3 == "True")) {
+                if ((UnityEngine.PlayerPrefs.GetString("Music On") == "True")) {
                     // musicOff is activated when music is turned off and deactivated when it is
                     // turned back on, alongside the "Music On" value.
                     if (UnityEngine.GUI.Button(new UnityEngine.Rect(UnityEngine.Screen.width*0.37f, UnityEngine.Screen.height*0.5f, UnityEngine.Screen.width*0.24f, UnityEngine.Screen.height*0.09f), "", mySkin.customStyles[7])) {
@@ -437,8 +436,7 @@ public class MainMenuUI : UnityEngine.MonoBehaviour {
                         }
                     }
                 }
-                string cs_4 = UnityEngine.PlayerPrefs.GetString("Sound Status");
-                if ((cs_4 == "True")) {
+                if ((UnityEngine.PlayerPrefs.GetString("Sound Status") == "True")) {
                     if (UnityEngine.GUI.Button(new UnityEngine.Rect(UnityEngine.Screen.width*0.37f, UnityEngine.Screen.height*0.36f, UnityEngine.Screen.width*0.24f, UnityEngine.Screen.height*0.09f), "", mySkin.customStyles[8])) {
                         // The status is written before it is checked, so the click plays only when
                         // sound is being switched back on.

@@ -223,7 +223,6 @@ public class bullet : MonoBehaviour
             UnityEngine.Object.Destroy(((Component)collision.collider).gameObject);
         }
 
-        GameObject gameObject4;
         if (collision.gameObject.tag == "f16first")
         {
             GameManager.score += 10;
@@ -237,7 +236,7 @@ public class bullet : MonoBehaviour
             // The wreck spawns at a fixed world position with a fixed rotation, not at the impact
             // point. Each f16 tag has its own spot, so the wreck lines up only if that aircraft
             // sits there.
-            gameObject4 = (GameObject)UnityEngine.Object.Instantiate(DestroyF16, new Vector3(312.5047f, 0.01528692f, 203.1525f), Quaternion.Euler(0f, 0f, 0f));
+            UnityEngine.Object.Instantiate(DestroyF16, new Vector3(312.5047f, 0.01528692f, 203.1525f), Quaternion.Euler(0f, 0f, 0f));
         }
 
         if (collision.gameObject.tag == "f16second")
@@ -250,7 +249,7 @@ public class bullet : MonoBehaviour
             if (PlayerPrefs.GetString("Sound Status") == "True") { PlayAudioClip(explosionSound, ((Component)this).transform.position, 1f); }
             ((Component)cj).gameObject.SetActive(false);
             UnityEngine.Object.Destroy(((Component)collision.collider).gameObject);
-            gameObject4 = (GameObject)UnityEngine.Object.Instantiate(DestroyF16, new Vector3(312.5047f, 0.01528692f, 237.8757f), Quaternion.Euler(0f, 0f, 0f));
+            UnityEngine.Object.Instantiate(DestroyF16, new Vector3(312.5047f, 0.01528692f, 237.8757f), Quaternion.Euler(0f, 0f, 0f));
         }
 
         if (collision.gameObject.tag == "f16third")
@@ -263,7 +262,7 @@ public class bullet : MonoBehaviour
             ((Component)cj).gameObject.SetActive(false);
             UnityEngine.Object.Destroy(((Component)collision.collider).gameObject);
             // Rotated 270 degrees about Y so this wreck faces the way its parked aircraft does.
-            gameObject4 = (GameObject)UnityEngine.Object.Instantiate(DestroyF16, new Vector3(287.5741f, 0.01528692f, 196.9282f), Quaternion.Euler(0f, 270f, 0f));
+            UnityEngine.Object.Instantiate(DestroyF16, new Vector3(287.5741f, 0.01528692f, 196.9282f), Quaternion.Euler(0f, 270f, 0f));
         }
 
         if (collision.gameObject.tag == "f16fourth")
@@ -276,7 +275,7 @@ public class bullet : MonoBehaviour
             if (PlayerPrefs.GetString("Sound Status") == "True") { PlayAudioClip(explosionSound, ((Component)this).transform.position, 1f); }
             ((Component)cj).gameObject.SetActive(false);
             UnityEngine.Object.Destroy(((Component)collision.collider).gameObject);
-            gameObject4 = (GameObject)UnityEngine.Object.Instantiate(DestroyF16, new Vector3(282.5813f, 0.06225395f, 283.2362f), Quaternion.Euler(0f, 270f, 0f));
+            UnityEngine.Object.Instantiate(DestroyF16, new Vector3(282.5813f, 0.06225395f, 283.2362f), Quaternion.Euler(0f, 270f, 0f));
         }
 
         if (collision.gameObject.tag == "car")
@@ -290,7 +289,7 @@ public class bullet : MonoBehaviour
             UnityEngine.Object.Destroy(((Component)collision.collider).gameObject);
             // The car wrecks use fixed world positions, so each tag needs its own branch and
             // coordinates.
-            gameObject4 = (GameObject)UnityEngine.Object.Instantiate(DestroyCar, new Vector3(202.6405f, -0.0002059937f, 90.43872f), Quaternion.Euler(0f, 176.7781f, 0f));
+            UnityEngine.Object.Instantiate(DestroyCar, new Vector3(202.6405f, -0.0002059937f, 90.43872f), Quaternion.Euler(0f, 176.7781f, 0f));
         }
 
         if (collision.gameObject.tag == "car1")
@@ -303,7 +302,7 @@ public class bullet : MonoBehaviour
             if (PlayerPrefs.GetString("Sound Status") == "True") { PlayAudioClip(explosionSound, ((Component)this).transform.position, 1f); }
             ((Component)cj).gameObject.SetActive(false);
             UnityEngine.Object.Destroy(((Component)collision.collider).gameObject);
-            gameObject4 = (GameObject)UnityEngine.Object.Instantiate(DestroyCar, new Vector3(196.7593f, -0.0002059937f, 90.1077f), Quaternion.Euler(0f, 176.7781f, 0f));
+            UnityEngine.Object.Instantiate(DestroyCar, new Vector3(196.7593f, -0.0002059937f, 90.1077f), Quaternion.Euler(0f, 176.7781f, 0f));
         }
 
         if (collision.gameObject.tag == "truck")
@@ -316,7 +315,7 @@ public class bullet : MonoBehaviour
             if (PlayerPrefs.GetString("Sound Status") == "True") { PlayAudioClip(explosionSound, ((Component)this).transform.position, 1f); }
             ((Component)cj).gameObject.SetActive(false);
             UnityEngine.Object.Destroy(((Component)collision.collider).gameObject);
-            gameObject4 = (GameObject)UnityEngine.Object.Instantiate(DestroyTruck, new Vector3(158.9743f, 0.0005970001f, 96.88812f), Quaternion.Euler(0f, 0f, 0f));
+            UnityEngine.Object.Instantiate(DestroyTruck, new Vector3(158.9743f, 0.0005970001f, 96.88812f), Quaternion.Euler(0f, 0f, 0f));
         }
 
         if (collision.gameObject.tag == "truck1")
@@ -329,7 +328,7 @@ public class bullet : MonoBehaviour
             if (PlayerPrefs.GetString("Sound Status") == "True") { PlayAudioClip(explosionSound, ((Component)this).transform.position, 1f); }
             ((Component)cj).gameObject.SetActive(false);
             UnityEngine.Object.Destroy(((Component)collision.collider).gameObject);
-            gameObject4 = (GameObject)UnityEngine.Object.Instantiate(DestroyTruck, new Vector3(100.0407f, 0.0005970001f, 209.9166f), Quaternion.Euler(0f, 90.55595f, 0f));
+            UnityEngine.Object.Instantiate(DestroyTruck, new Vector3(100.0407f, 0.0005970001f, 209.9166f), Quaternion.Euler(0f, 90.55595f, 0f));
         }
 
         if (collision.gameObject.tag == "factory_explode")
@@ -347,7 +346,7 @@ public class bullet : MonoBehaviour
             UnityEngine.Object.Destroy(((Component)collision.collider).gameObject);
             // An X rotation of 270 stands the factory wreck upright, and Y 180 turns it around.
             // The Y of -1.51 places it partly below ground level.
-            gameObject4 = (GameObject)UnityEngine.Object.Instantiate(DestroyFactory, new Vector3(142.8028f, -1.51044f, 281.1939f), Quaternion.Euler(270f, 180f, 0f));
+            UnityEngine.Object.Instantiate(DestroyFactory, new Vector3(142.8028f, -1.51044f, 281.1939f), Quaternion.Euler(270f, 180f, 0f));
         }
     }
 
