@@ -20,7 +20,7 @@ public class MainMenuUI : UnityEngine.MonoBehaviour {
     public UnityEngine.Texture TapToStartBg;
     
     [NonSerialized]
-    float a;
+    float splashY;
     
     [NonSerialized]
     float Play_Anim;
@@ -282,8 +282,8 @@ public class MainMenuUI : UnityEngine.MonoBehaviour {
     public virtual void Update() {
         // The splash image slides up 5 pixels a frame and stops once it reaches -2500, after 500
         // frames.
-        if ((SplashAnim && !(a <= -2500))) {
-            a -= 5;
+        if ((SplashAnim && !(splashY <= -2500))) {
+            splashY -= 5;
         }
         if (Play_Anim_bool) {
             // Moves per frame, not per second, so slide speed depends on frame rate. With a width
@@ -397,7 +397,7 @@ public class MainMenuUI : UnityEngine.MonoBehaviour {
                 Splash = false;
                 // Drawn after the menu buttons, so these layers sit on top of them while the
                 // buttons stay clickable.
-                UnityEngine.GUI.DrawTexture(new UnityEngine.Rect(0, a, UnityEngine.Screen.width, UnityEngine.Screen.height), SplashBg);
+                UnityEngine.GUI.DrawTexture(new UnityEngine.Rect(0, splashY, UnityEngine.Screen.width, UnityEngine.Screen.height), SplashBg);
                 UnityEngine.GUI.DrawTexture(new UnityEngine.Rect(0, 0, UnityEngine.Screen.width, UnityEngine.Screen.height), TapToStartBg);
                 UnityEngine.GUI.Box(new UnityEngine.Rect(UnityEngine.Screen.width*0.38f, UnityEngine.Screen.height*0.06f, UnityEngine.Screen.width*0.26f, UnityEngine.Screen.height*0.06f), "", mySkin.customStyles[12]);
                 this.isMainMenu = !isMainMenuHelp;
